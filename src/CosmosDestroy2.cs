@@ -1,0 +1,29 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class CosmosDestroy2 : MonoBehaviour
+{
+	public int Level = 0;
+	
+	public virtual void  Start ()
+	{
+		var newgameObject = GameObject.Find("SaveAndLoad");
+		// Requires an object named SaveAndLoad; the Cosm2 flag is set before the level check.
+		Level = ((SaveAndLoad)newgameObject.GetComponent(typeof(SaveAndLoad))).SaveLevel;
+		((SaveAndLoad)newgameObject.GetComponent(typeof(SaveAndLoad))).Cosm2 = 1;
+		
+		// Keeps this object only when the saved level is exactly 2.
+		if (Level > 2 || Level < 2)
+		{
+			UnityEngine.Object.Destroy(gameObject);
+		}
+	}
+
+	public virtual void  Main ()
+	{
+	}
+}
+ /*Usage
+     CosmosDestroy.cs is destroyer for exist level
+ }*/
