@@ -41,8 +41,8 @@ public static class Scenes
 	/// Scenes 1 to 7: the ship at the origin facing +z, the enemies in a column straight ahead.
 	static void BuildLevel (int n)
 	{
-		GameObject shipBlast = Blast ("blast", 1, 1000);
-		GameObject turretBlast = Blast ("turret blast", 2, 0.5f);
+		GameObject shipBlast = Blast ("blast", 1, 1000, 1);
+		GameObject turretBlast = Blast ("turret blast", 2, 0.25f, 0);
 		GameObject laserShot = Shot ("laser shot");
 		laserShot.AddComponent<LaserPlayer> ().explosion = shipBlast;
 		GameObject rocket = Shot ("rocket");
@@ -191,13 +191,13 @@ public static class Scenes
 		return bar;
 	}
 
-	static GameObject Blast (string name, float radius, float damage)
+	static GameObject Blast (string name, float radius, float damage, float power)
 	{
 		var blast = new GameObject (name);
 		var explosion = blast.AddComponent<DamagePlayer> ();
 		explosion.explosionRadius = radius;
 		explosion.explosionDamage = damage;
-		explosion.explosionPower = 1;
+		explosion.explosionPower = power;
 		blast.AddComponent<ParticleEmitter> ();
 		Engine.MakePrefab (blast);
 		return blast;

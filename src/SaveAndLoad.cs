@@ -20,6 +20,7 @@ public class SaveAndLoad : MonoBehaviour {
  /// </summary>
  public virtual void SaveGame () { PlayerPrefs.SetFloat("Level", Level); }
  public virtual void LoadGame () { Level = (int) PlayerPrefs.GetFloat("Level"); }
+ public virtual void Start () { LoadGame(); LoadJo(); }
  public virtual void Update () {
  if (times >= 1) {} else { times = 0; }
  // With no Player tagged object, the scene with SaveLevel's own index reloads once times drops

@@ -44,3 +44,22 @@ public static class Play
 
 	public static GameObject Find (string name) => GameObject.Find (name);
 }
+
+public static class Level
+{
+	/// From the title through the level menu into level n.
+	public static void Open (int n, params string[] saved)
+	{
+		Play.Start (saved);
+		Play.Type ("click PLAY", "click " + n + " Lv");
+		Assert.Equal (n, Application.loadedLevel);
+	}
+
+	/// Deals damage as a blast does, to the object and its parents.
+	public static void Hit (string name, float damage) =>
+		Play.Find (name).transform.SendMessageUpwards ("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
+
+	public static readonly string[] Enemies = { "drone1", "drone2", "drone3", "Drone", "Chaser", "Cruiser" };
+
+	public static string Shown (string name) => Play.Find (name).GetComponent<Renderer> ().enabled ? "shown" : "hidden";
+}
