@@ -18,9 +18,9 @@ namespace UnityEngine
 		/// Pushes away from the point as an impulse on unit mass, falling to nothing at the radius.
 		public void AddExplosionForce (float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier)
 		{
-			Vector3 away = transform.position - explosionPosition;
-			if (away.magnitude < explosionRadius)
-				velocity = velocity + away.normalized * explosionForce * (1 - away.magnitude / explosionRadius);
+			float distance = Vector3.Distance (ClosestPointOnBounds (explosionPosition), explosionPosition);
+			if (distance < explosionRadius)
+				velocity = velocity + (transform.position - explosionPosition).normalized * explosionForce * (1 - distance / explosionRadius);
 		}
 
 		public Vector3 ClosestPointOnBounds (Vector3 position)

@@ -114,6 +114,7 @@ namespace UnityEngine
 			build = sceneBuilder;
 			PlayerPrefs.Load ();
 			Random.InitState (1);
+			Time.time = 0;
 			Time.timeScale = 1;
 			AudioListener.volume = 1;
 			quit = false;
