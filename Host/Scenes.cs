@@ -148,9 +148,9 @@ public static class Scenes
 		GameObject pause = Make ("Pause");
 		pause.AddComponent<Renderer> ();
 		pause.AddComponent<Pause> ();
-		GameObject gameOver = Make ("GameOver");
-		gameOver.AddComponent<Renderer> ();
-		gameOver.AddComponent<PlayerAbsentRenderer> ();
+		GameObject playerAbsent = Make ("PlayerAbsentRenderer");
+		playerAbsent.AddComponent<Renderer> ();
+		playerAbsent.AddComponent<PlayerAbsentRenderer> ();
 		GameObject joystick = Make ("JoystickOFF");
 		joystick.AddComponent<GUITexture> ().pixelInset = new Rect (20, 480, 100, 100);
 		joystick.AddComponent<JoystickOFF> ();

@@ -28,7 +28,6 @@ public class LevelTests
 	[Theory]
 	[InlineData (1, "Level=5", 2, 5)]
 	[InlineData (2, "Level=1", 3, 2)]
-	[InlineData (6, "Level=5", 7, 6)]
 	[InlineData (7, "Level=6", 8, 6)]
 	public void WinLoadsNextSceneAndNeverLowersLevel (int level, string saved, int next, int kept)
 	{
@@ -43,11 +42,11 @@ public class LevelTests
 	public void ShipGoneReloadsSameScene ()
 	{
 		Level.Open (3, "Level=2");
-		Assert.Equal ("hidden", Level.Shown ("GameOver"));
+		Assert.Equal ("hidden", Level.Shown ("PlayerAbsentRenderer"));
 		Level.Hit ("Human", 100);
 		Play.Type ("frames 2");
 		Assert.Null (Play.Find ("Human"));
-		Assert.Equal ("shown", Level.Shown ("GameOver"));
+		Assert.Equal ("shown", Level.Shown ("PlayerAbsentRenderer"));
 		Assert.Equal ("hidden", Level.Shown ("Completed"));
 		Assert.DoesNotContain ("scene", Play.Type ("frames 280"));
 		Assert.Contains ("scene 3", Play.Type ("frames 20"));

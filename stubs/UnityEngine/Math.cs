@@ -216,7 +216,8 @@ namespace UnityEngine
 		public static int Range (int min, int max) =>
 			min == max ? min : min + Math.Sign (max - min) * generator.Next (Math.Abs (max - min));
 
-		public static float Range (float min, float max) => min + (max - min) * (float)generator.NextDouble ();
+		/// A float from min to max, both included.
+		public static float Range (float min, float max) => min + (max - min) * (float)(generator.Next () / (double)(int.MaxValue - 1));
 
 		public static Vector3 insideUnitSphere
 		{

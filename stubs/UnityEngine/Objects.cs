@@ -8,9 +8,7 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		string objectName;
-
-		public virtual string name { get => objectName; set => objectName = value; }
+		public string name { get; set; }
 
 		internal virtual bool alive => true;
 
@@ -128,11 +126,7 @@ namespace UnityEngine
 
 		internal override bool alive => gameObject.alive;
 
-		public override string name { get => gameObject.name; set => gameObject.name = value; }
-
 		public Transform transform => gameObject.transform;
-
-		public string tag => gameObject.tag;
 
 		public T GetComponent<T> () => gameObject.GetComponent<T> ();
 

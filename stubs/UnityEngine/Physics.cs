@@ -46,8 +46,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider { get; internal set; }
-		public Vector3 point { get; internal set; }
-		public float distance { get; internal set; }
 		public Transform transform => collider.transform;
 	}
 
@@ -117,6 +115,7 @@ namespace UnityEngine
 				a.gameObject.SendMessage ("OnCollisionEnter", Hit (b, point, normal));
 				b.gameObject.SendMessage ("OnCollisionEnter", Hit (a, point, -normal));
 			}
+			// Particles stand still while time does.
 			if (Time.deltaTime <= 0)
 				return;
 			foreach (ParticleEmitter emitter in Live<ParticleEmitter> ())
@@ -143,7 +142,7 @@ namespace UnityEngine
 				float t = along - (float)Math.Sqrt (r2 - miss2);
 				if (t >= 0 && t <= maxDistance && t < best) {
 					best = t;
-					hitInfo = new RaycastHit { collider = c, point = origin + d * t, distance = t };
+					hitInfo = new RaycastHit { collider = c };
 				}
 			}
 			return hitInfo.collider != null;

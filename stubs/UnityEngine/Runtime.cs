@@ -16,7 +16,7 @@ namespace UnityEngine
 		public static float deltaTime => 0.02f * timeScale;
 	}
 
-	public enum KeyCode { Escape, Menu }
+	public enum KeyCode { Menu }
 
 	public static class Input
 	{
