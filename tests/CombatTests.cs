@@ -23,9 +23,9 @@ public class CombatTests
 	[Fact]
 	public void LevelOneIsWonByTheGunsAlone ()
 	{
-		Level.Open (1);
+		InLevel.Open (1);
 		Play.Type ("frames 1000");
-		Assert.Equal ("shown", Level.Shown ("Completed"));
+		Assert.Equal ("shown", InLevel.Shown ("Completed"));
 		Assert.True (Ship.hitPoints > 0);
 		string won = Play.Type ("frames 800");
 		Assert.Contains ("saved Level=1", won);
@@ -42,7 +42,7 @@ public class CombatTests
 		Play.Type ("click " + control, "click PLAY", "click SETTINGS", "click " + (difficulty ?? "MENU"));
 		Play.Type (difficulty == null ? "click 1 Lv" : "click 1 LEVEL");
 		float z = At ("Human").z;
-		Level.Hit ("Human", 2);
+		InLevel.Hit ("Human", 2);
 		Play.Type ("frames 10");
 		Assert.Equal (100 - 2 * loss, Ship.hitPoints, 3);
 		Assert.Equal (100 - 2 * loss, Ship.healthGUI.pixelInset.width, 3);
@@ -55,7 +55,7 @@ public class CombatTests
 	[InlineData ("Planet")]
 	public void RunningIntoEnemiesOrPlanetsDestroysTheShip (string obstacle)
 	{
-		Level.Open (1);
+		InLevel.Open (1);
 		Vector3 ship = At ("Human");
 		Place (obstacle, ship.x, ship.y + 0.5f, ship.z + 0.5f);
 		Play.Type ("frames 2");
@@ -66,7 +66,7 @@ public class CombatTests
 	[Fact]
 	public void RadiationWarnsThenDrains ()
 	{
-		Level.Open (1);
+		InLevel.Open (1);
 		Place ("Radiation", 0, 0, -320);
 		Assert.Contains ("GO BACK - THE METEOR RADIATION", Play.Type ("frames 1", "show"));
 		Assert.Equal (100, Ship.hitPoints);
@@ -78,10 +78,10 @@ public class CombatTests
 	[Fact]
 	public void ThirdKillHealsAndBringsDronesBackStronger ()
 	{
-		Level.Open (1);
-		Level.Hit ("Human", 1);
-		foreach (string drone in Level.Enemies.Take (3))
-			Level.Hit (drone, 1000);
+		InLevel.Open (1);
+		InLevel.Hit ("Human", 1);
+		foreach (string drone in InLevel.Enemies.Take (3))
+			InLevel.Hit (drone, 1000);
 		Play.Type ("frames 1");
 		Assert.Equal (3, Ship.Enemy);
 		Assert.Equal (3, Part<SaveAndLoad> ("SaveAndLoad").Enemy);
@@ -89,7 +89,7 @@ public class CombatTests
 		Play.Type ("frames 20");
 		Assert.Equal (0, Ship.Enemy);
 		Assert.Equal (100, Ship.hitPoints);
-		foreach (string drone in Level.Enemies.Take (3)) {
+		foreach (string drone in InLevel.Enemies.Take (3)) {
 			Assert.Equal (105, Part<DamageDrone> (drone).hitPoints);
 			Assert.InRange (At (drone).magnitude, 0, 175);
 		}
@@ -98,7 +98,7 @@ public class CombatTests
 	[Fact]
 	public void GunsFireOnTheirTimersButNotWhilePaused ()
 	{
-		Level.Open (1);
+		InLevel.Open (1);
 		var laser = Part<AudioSource> ("laser gun");
 		var rocket = Part<AudioSource> ("rocket gun");
 		int lasers = laser.plays, rockets = rocket.plays;
@@ -116,7 +116,7 @@ public class CombatTests
 	[Fact]
 	public void ShotsExplodeOnHitOrTimeout ()
 	{
-		Level.Open (1);
+		InLevel.Open (1);
 		Vector3 drone = At ("drone1");
 		Object.Instantiate (Part<WeaponsLaser> ("laser gun").projectile, drone + new Vector3 (0, 0, -4), Quaternion.identity);
 		Play.Type ("frames 4");
@@ -144,7 +144,7 @@ public class CombatTests
 	[Fact]
 	public void BlastDamageFallsWithDistanceFromTheBody ()
 	{
-		Level.Open (1);
+		InLevel.Open (1);
 		GameObject blast = Part<SentryGun> ("SentryGun").projectile.GetComponent<LaserPlayer> ().explosion;
 		Object.Instantiate (blast, At ("Human") + new Vector3 (0, 1.5f, 0), Quaternion.identity);
 		Play.Type ("frames 1");
@@ -154,7 +154,7 @@ public class CombatTests
 	[Fact]
 	public void TurretsAimAndFireAtTheShip ()
 	{
-		Level.Open (1);
+		InLevel.Open (1);
 		Disarm ();
 		Transform ship = Play.Find ("Human").transform, sentry = Play.Find ("SentryGun").transform;
 		Transform battle = Play.Find ("SentryGunBattle").transform, drone = Play.Find ("SentryGunDrone").transform;
@@ -185,7 +185,7 @@ public class CombatTests
 	[Fact]
 	public void CrosshairAndShieldWarningFollowTheEnemies ()
 	{
-		Level.Open (1);
+		InLevel.Open (1);
 		Assert.Equal ("crosshair", GUI.drawn.Single (d => d.kind == "Label").text);
 		Assert.DoesNotContain ("WARNING! ENERGY SHIELD", Play.Type ("show"));
 		Place ("drone1", 0, 0, 60);
@@ -196,7 +196,7 @@ public class CombatTests
 		Play.Type ("click PAUSE");
 		Assert.DoesNotContain ("WARNING! ENERGY SHIELD", Play.Type ("frames 1", "show"));
 		Play.Type ("click CONTINUE");
-		foreach (string enemy in Level.Enemies)
+		foreach (string enemy in InLevel.Enemies)
 			Place (enemy, 0, 0, 200);
 		Assert.Contains ("Label \"crosshair\"", Play.Type ("frames 1", "show"));
 	}
@@ -204,12 +204,12 @@ public class CombatTests
 	[Fact]
 	public void EnemiesSteerByRangeAndDieTheirOwnWay ()
 	{
-		Level.Open (1);
+		InLevel.Open (1);
 		Disarm ();
 		Place ("Target", 0, 300, 0);
 		Place ("Human", 100, 0, 0);
-		Level.Hit ("drone2", 95);
-		Level.Hit ("Drone", 50);
+		InLevel.Hit ("drone2", 95);
+		InLevel.Hit ("Drone", 50);
 		Play.Type ("frames 30");
 		foreach (string enemy in new[] { "drone1", "Drone", "Chaser" })
 			Assert.True (Play.Find (enemy).transform.forward.x > 0.1f);
@@ -221,13 +221,13 @@ public class CombatTests
 			Assert.True (Play.Find (enemy).transform.forward.y > 0.1f);
 		Part<DamageCruiser> ("Cruiser").detonationDelay = 1;
 		Vector3 chaser = At ("Chaser");
-		foreach (string enemy in Level.Enemies.Skip (3))
-			Level.Hit (enemy, 1000);
+		foreach (string enemy in InLevel.Enemies.Skip (3))
+			InLevel.Hit (enemy, 1000);
 		Assert.Equal ((3, 3, 2), (Part<SaveAndLoad> ("SaveAndLoad").Enemy, Part<Completed> ("Completed").Enemy, Ship.Enemy));
 		Play.Type ("frames 1");
 		Assert.InRange (At ("Drone").z, 4990, 5000);
 		Assert.Null (Play.Find ("Chaser"));
-		Assert.Equal ("hidden", Level.Shown ("Cruiser"));
+		Assert.Equal ("hidden", InLevel.Shown ("Cruiser"));
 		Assert.Contains (Engine.Objects, o => o.name == "turret blast(Clone)" && Vector3.Distance (o.transform.position, chaser) < 1);
 		Play.Type ("frames 50");
 		Assert.Null (Play.Find ("Cruiser"));

@@ -7,7 +7,7 @@ public class LevelTests
 	[Fact]
 	public void LevelFlowPausesCountsAndMovesOn ()
 	{
-		Level.Open (1);
+		InLevel.Open (1);
 		Assert.Contains ("Box \"6\"", Play.Type ("show"));
 		Play.Type ("click PAUSE");
 		Assert.Equal (0, Time.timeScale);
@@ -15,8 +15,8 @@ public class LevelTests
 		Play.Type ("click CONTINUE");
 		Assert.Equal (1, Time.timeScale);
 		Assert.DoesNotContain ("CONTINUE", Play.Type ("frames 1", "show"));
-		foreach (string enemy in Level.Enemies)
-			Level.Hit (enemy, 1000);
+		foreach (string enemy in InLevel.Enemies)
+			InLevel.Hit (enemy, 1000);
 		Assert.Contains ("Box \"0\"", Play.Type ("frames 1", "show"));
 		Assert.DoesNotContain ("scene", Play.Type ("frames 290"));
 		string next = Play.Type ("frames 20");
@@ -31,9 +31,9 @@ public class LevelTests
 	[InlineData (7, "Level=6", 8, 6)]
 	public void WinLoadsNextSceneAndNeverLowersLevel (int level, string saved, int next, int kept)
 	{
-		Level.Open (level, saved);
-		foreach (string enemy in Level.Enemies)
-			Level.Hit (enemy, 1000);
+		InLevel.Open (level, saved);
+		foreach (string enemy in InLevel.Enemies)
+			InLevel.Hit (enemy, 1000);
 		Assert.Contains ("scene " + next, Play.Type ("frames 320"));
 		Assert.Equal (kept, Play.Saved ("Level"));
 	}
@@ -41,13 +41,13 @@ public class LevelTests
 	[Fact]
 	public void ShipGoneReloadsSameScene ()
 	{
-		Level.Open (3, "Level=2");
-		Assert.Equal ("hidden", Level.Shown ("PlayerAbsentRenderer"));
-		Level.Hit ("Human", 100);
+		InLevel.Open (3, "Level=2");
+		Assert.Equal ("hidden", InLevel.Shown ("PlayerAbsentRenderer"));
+		InLevel.Hit ("Human", 100);
 		Play.Type ("frames 2");
 		Assert.Null (Play.Find ("Human"));
-		Assert.Equal ("shown", Level.Shown ("PlayerAbsentRenderer"));
-		Assert.Equal ("hidden", Level.Shown ("Completed"));
+		Assert.Equal ("shown", InLevel.Shown ("PlayerAbsentRenderer"));
+		Assert.Equal ("hidden", InLevel.Shown ("Completed"));
 		Assert.DoesNotContain ("scene", Play.Type ("frames 280"));
 		Assert.Contains ("scene 3", Play.Type ("frames 20"));
 	}
@@ -55,24 +55,24 @@ public class LevelTests
 	[Fact]
 	public void MarkersFollowCountPauseAndFrameRate ()
 	{
-		Level.Open (1);
-		Assert.Equal ("hidden", Level.Shown ("Completed"));
-		foreach (string enemy in Level.Enemies.Take (4))
-			Level.Hit (enemy, 1000);
+		InLevel.Open (1);
+		Assert.Equal ("hidden", InLevel.Shown ("Completed"));
+		foreach (string enemy in InLevel.Enemies.Take (4))
+			InLevel.Hit (enemy, 1000);
 		Play.Type ("frames 25");
-		Assert.Equal ("shown", Level.Shown ("Completed"));
+		Assert.Equal ("shown", InLevel.Shown ("Completed"));
 		Assert.Equal ("50.00", Play.Find ("FPS").GetComponent<GUIText> ().text);
-		Assert.Equal ("hidden", Level.Shown ("Pause"));
+		Assert.Equal ("hidden", InLevel.Shown ("Pause"));
 		Assert.True (Play.Find ("JoystickOFF").GetComponent<GUITexture> ().enabled);
 		Play.Type ("click PAUSE", "frames 1");
-		Assert.Equal ("shown", Level.Shown ("Pause"));
+		Assert.Equal ("shown", InLevel.Shown ("Pause"));
 		Assert.False (Play.Find ("JoystickOFF").GetComponent<GUITexture> ().enabled);
 	}
 
 	[Fact]
 	public void EffectsFollowTheTitleChoice ()
 	{
-		Level.Open (2, "Level=1", "Stars=1");
+		InLevel.Open (2, "Level=1", "Stars=1");
 		Particle[] stars = Play.Find ("Cosmos").GetComponent<ParticleEmitter> ().particles;
 		Assert.Equal (1000, stars.Count (p => p.energy > 0));
 		Assert.All (stars, p => Assert.InRange (p.color.g, 0.1f, 1));
@@ -84,7 +84,7 @@ public class LevelTests
 		Assert.Null (Play.Find ("Cosmos3"));
 		Play.Type ("click PAUSE", "frames 1");
 		Assert.False (Play.Find ("Light").GetComponent<Light> ().enabled);
-		Level.Open (1, "Stars=0");
+		InLevel.Open (1, "Stars=0");
 		Assert.Contains ("particles 0", Play.Type ("show"));
 		Assert.Null (Play.Find ("Lightning"));
 		Assert.False (Play.Find ("Light").GetComponent<Light> ().enabled);
@@ -107,7 +107,7 @@ public class LevelTests
 	[Fact]
 	public void LevelSceneryMovesOnItsTimers ()
 	{
-		Level.Open (1);
+		InLevel.Open (1);
 		Transform ship = Play.Find ("Human").transform, camera = Play.Find ("Camera").transform;
 		Vector3 target = Play.Find ("Target").transform.position;
 		float planet = Play.Find ("Planet").transform.eulerAngles.y, ring = Play.Find ("Ring").transform.localRotation.eulerAngles.z;
@@ -124,10 +124,10 @@ public class LevelTests
 		Assert.Equal (100, lowerRight.x);
 		Assert.InRange (lowerRight.y, -5, -1);
 		Assert.InRange (lowerRight.z, -120, -71);
-		Assert.Equal ("shown", Level.Shown ("MeteorGlow"));
+		Assert.Equal ("shown", InLevel.Shown ("MeteorGlow"));
 		Play.Find ("Meteor").transform.position = new Vector3 (0, 0, 1000);
 		Play.Type ("frames 1");
-		Assert.Equal ("hidden", Level.Shown ("MeteorGlow"));
+		Assert.Equal ("hidden", InLevel.Shown ("MeteorGlow"));
 		var station = Play.Find ("Base").GetComponent<Base> ();
 		Play.Type ("frames 400");
 		Assert.Equal (0, station.aa);

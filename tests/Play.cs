@@ -45,7 +45,7 @@ public static class Play
 	public static GameObject Find (string name) => GameObject.Find (name);
 }
 
-public static class Level
+public static class InLevel
 {
 	/// From the title through the level menu into level n.
 	public static void Open (int n, params string[] saved)
