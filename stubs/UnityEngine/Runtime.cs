@@ -180,13 +180,16 @@ namespace UnityEngine
 			}
 		}
 
-		static bool Runs (MonoBehaviour b) => b.alive && b.enabled && b.gameObject.activeInHierarchy && scene.Contains (b.gameObject);
+		static bool Runs (MonoBehaviour b) => b.alive && b.enabled && b.gameObject.activeInHierarchy;
 
+		/// Each callback starts with the GUI colour at white.
 		static void Each (List<MonoBehaviour> behaviours, string name)
 		{
 			foreach (MonoBehaviour behaviour in behaviours)
-				if (behaviour.started && Runs (behaviour))
+				if (behaviour.started && Runs (behaviour)) {
+					GUI.color = Color.white;
 					Call (behaviour, name);
+				}
 		}
 
 		static void Resume (MonoBehaviour behaviour, IEnumerator routine)
@@ -224,11 +227,7 @@ namespace UnityEngine
 			Each (behaviours, "LateUpdate");
 			UpdateVisibility ();
 			GUI.drawn.Clear ();
-			foreach (MonoBehaviour behaviour in behaviours)
-				if (behaviour.started && Runs (behaviour)) {
-					GUI.color = Color.white;
-					Call (behaviour, "OnGUI");
-				}
+			Each (behaviours, "OnGUI");
 			GUI.clicked = false;
 			Input.pressed = null;
 			foreach (var (target, due) in destroys.Where (d => d.due <= Time.time).ToList ()) {
