@@ -20,8 +20,8 @@ public class Settings : MonoBehaviour {
  PlayerPrefs.SetFloat("AudioListener", AudioListener.volume); }
  public virtual void LoadGame () {
  LossBKL = (int) PlayerPrefs.GetFloat("LossBKL");  Loss = (int) PlayerPrefs.GetFloat("Loss");
- // On first run the volume key is missing, so GetFloat returns 0 and sound starts muted.
- sensitivity = PlayerPrefs.GetFloat("sensitivity"); AudioListener.volume = PlayerPrefs.GetFloat("AudioListener"); }
+ // On first run the keys are missing, so sensitivity and volume keep their defaults.
+ sensitivity = PlayerPrefs.GetFloat("sensitivity", sensitivity); AudioListener.volume = PlayerPrefs.GetFloat("AudioListener", AudioListener.volume); }
  public virtual void OnGUI () {
  GUI.color = Color.green;
  if(GUI.Button(new Rect((Screen.width/2) + 125, (Screen.height/2) - 130, 160, 60), "1 LEVEL")) { SaveGame(); Application.LoadLevel(1); }

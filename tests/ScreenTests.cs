@@ -65,6 +65,8 @@ public class ScreenTests
 	{
 		Play.Start ();
 		Play.Type ("click PLAY", "click SETTINGS");
+		Assert.Contains ("Slider \"15\"", Play.Type ("show"));
+		Assert.Equal (1, AudioListener.volume);
 		Assert.Contains ("saved Loss=8", Play.Type ("click MEDIUM"));
 		Assert.Equal (1, Play.Saved ("LossBKL"));
 		Assert.Equal ("red", Play.Colour ("MEDIUM"));

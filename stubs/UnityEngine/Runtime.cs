@@ -44,7 +44,7 @@ namespace UnityEngine
 				}
 		}
 
-		public static float GetFloat (string key) => values.TryGetValue (key, out float value) ? value : 0;
+		public static float GetFloat (string key, float defaultValue = 0) => values.TryGetValue (key, out float value) ? value : defaultValue;
 
 		public static void SetFloat (string key, float value)
 		{
